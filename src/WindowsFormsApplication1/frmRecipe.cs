@@ -1658,13 +1658,14 @@ namespace WindowsFormsApplication1
                         // and the combo box for this row are captured above, before this line
                         // moves IngredientCount on.
                         pnlIngredients.Controls[strAmount1].Text = reader.ReadElementString("Amount");
-                        pnlIngredients.Controls[strAmount2].Text = reader.ReadElementString("AmountB");
+                        string strAmountB = reader.ReadElementString("AmountB");
                         // Setting SelectedIndex raises SelectedIndexChanged, which runs
-                        // comboBoxProcessChange and sets this row's ounce box to "0". That
-                        // replaces the AmountB value written on the line above. A short
+                        // comboBoxProcessChange and sets this row's ounce box to "0", so the
+                        // AmountB value read above is written only after it. A short
                         // description that getIndex cannot find gives -1, which leaves the row
                         // without a unit, so DoList and SaveRecipe skip it.
                         cb.SelectedIndex = getIndex(reader.ReadElementString("Units"));
+                        pnlIngredients.Controls[strAmount2].Text = strAmountB;
                         cb.Enabled = true;
                         reader.ReadEndElement();
                     }
@@ -1881,6 +1882,7 @@ namespace WindowsFormsApplication1
             // intPageNumber names.
             if (!blnMyChange)
             {
+                e.Cancel = true;
                 switch (intPageNumber)
                 {
                     case 0:
