@@ -1847,7 +1847,9 @@ namespace WindowsFormsApplication1
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Close();
+            // Under Mono, Close validates every box first, and the empty amount of the trailing
+            // blank row refuses it, so the window is disposed instead.
+            Dispose();
         }
 
         private void btnAddMethod_Click(object sender, EventArgs e)
@@ -1944,7 +1946,12 @@ namespace WindowsFormsApplication1
 
             try
             {
-                Process.Start(url);
+                // Mono's shell execute finds xdg-open but does not run it, so on Unix the address
+                // is handed to xdg-open itself.
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    Process.Start("xdg-open", url);
+                else
+                    Process.Start(url);
             }
             catch (System.ComponentModel.Win32Exception noBrowser)
             {
