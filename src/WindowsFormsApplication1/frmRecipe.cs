@@ -145,6 +145,11 @@ namespace WindowsFormsApplication1
         public frmRecipe()
         {
             InitializeComponent();
+            // Under Mono the print preview's own Print button does not print, so it is joined to
+            // printPreviewToolBar_ButtonClick.
+            foreach (Control control in printPreviewDialog1.Controls)
+                if (control is ToolBar)
+                    ((ToolBar)control).ButtonClick += printPreviewToolBar_ButtonClick;
         }
         #endregion
 
@@ -1467,12 +1472,26 @@ namespace WindowsFormsApplication1
                 // The dialog only picks printer settings. Output goes through the preview, which
                 // prints from there.
                 InitialiseDrawNewRecipe2();
+                // Under Mono the dialog leaves a printing controller on the document, which the
+                // preview would then print through instead of drawing its pages.
+                printDocument1.PrintController = new StandardPrintController();
 
                 printPreviewDialog1.Document = printDocument1;
                 printPreviewDialog1.ShowDialog();
             }
             return;
 
+        }
+        /// <summary>
+        /// Prints the previewed recipe to the chosen printer from the preview's Print button.
+        /// </summary>
+        private void printPreviewToolBar_ButtonClick(object sender, ToolBarButtonClickEventArgs e)
+        {
+            if (e.Button.ToolTipText == "Print")
+            {
+                printDocument1.PrintController = new StandardPrintController();
+                printDocument1.Print();
+            }
         }
         /// <summary>
         /// Next button, shows our next page depending on which page we are up to
