@@ -21,4 +21,5 @@ lpadmin -d PDF
 
 xbuild /nologo /v:minimal tests/RecipeTests/RecipeTests.csproj
 cd tests/RecipeTests/bin/Debug
-xvfb-run -a nunit-console -nologo RecipeTests.dll
+# A test that waits on a window nobody answers is stopped rather than left hanging.
+timeout 900 xvfb-run -a nunit-console -nologo RecipeTests.dll

@@ -57,8 +57,10 @@ namespace RecipeTests
                     Register(reg, "Test Cook", "cook@example.org");
                 }
             }
+            // A registration dialog here would mean the registration was not kept: it is
+            // cancelled, so that the test fails instead of waiting.
             frmRecipe form = new frmRecipe();
-            form.Show();
+            Answer(delegate { form.Show(); }, delegate(Form unexpected) { unexpected.Close(); });
             Application.DoEvents();
             return form;
         }
