@@ -176,7 +176,12 @@ namespace WindowsFormsApplication1
                     }
                 }
             }
-            blnComplete = tbName.Text.Trim() != "" && tbEmail.Text.Trim() != "";
+            blnComplete = BothFilled();
+        }
+
+        private bool BothFilled()
+        {
+            return tbName.Text.Trim() != "" && tbEmail.Text.Trim() != "";
         }
 
         private void WriteRegistration()
@@ -197,7 +202,7 @@ namespace WindowsFormsApplication1
         /// </summary>
         private void btnRegister_Click(object sender, EventArgs e)
         {
-            if (tbName.Text.Trim() == "" || tbEmail.Text.Trim() == "")
+            if (!BothFilled())
             {
                 MessageBox.Show("Please enter your name and your e-mail address.");
             }
