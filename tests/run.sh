@@ -4,7 +4,7 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 
-packages="mono-devel mono-xbuild libgdiplus xvfb xauth nunit-console libnunit-cil-dev cups printer-driver-cups-pdf"
+packages="mono-devel mono-xbuild libgdiplus xvfb xauth nunit-console libnunit-cil-dev cups printer-driver-cups-pdf poppler-utils"
 if ! dpkg -s $packages > /dev/null 2>&1; then
     apt-get update -q
     DEBIAN_FRONTEND=noninteractive apt-get install -y -q $packages

@@ -121,6 +121,7 @@ namespace WindowsFormsApplication1
         private string strIngredientListToPrint;
         private string strMethodToPrint;
         private int intPrintPageNumber;
+        private bool blnPrintToPrinter;         // Set while the preview's Print button prints
         /// <summary>
         /// Number of ingredient rows, including the trailing blank one. Rows are named with
         /// suffixes 1 to IngredientCount.
@@ -1318,6 +1319,13 @@ namespace WindowsFormsApplication1
         private void printDocument1_PrintPage(object sender, PrintPageEventArgs e)
         {
             RectangleF recPrintArea = new RectangleF(0, 0, e.PageBounds.Width, e.PageBounds.Height);
+            if (blnPrintToPrinter)
+            {
+                // Under Mono the printer's page is drawn in points, not in the hundredths of an
+                // inch of PageBounds, and each page gets the same Graphics, so reset and scale it.
+                e.Graphics.ResetTransform();
+                e.Graphics.ScaleTransform(0.72F, 0.72F);
+            }
             e.HasMorePages = DrawNewRecipe2(e.Graphics, recPrintArea);
         }
         /// <summary>
@@ -1490,7 +1498,9 @@ namespace WindowsFormsApplication1
             if (e.Button.ToolTipText == "Print")
             {
                 printDocument1.PrintController = new StandardPrintController();
+                blnPrintToPrinter = true;
                 printDocument1.Print();
+                blnPrintToPrinter = false;
             }
         }
         /// <summary>

@@ -214,22 +214,33 @@ namespace RecipeTests
             Helpers.ShowNewRecipe(form);
             Assert.AreEqual(1, PrintPreview(false));
 
-            form.tbMethod.Text = string.Join("\r\n", new string[120]).Replace("\r\n", "Stir.\r\n");
+            string[] method = new string[120];
+            for (int line = 0; line < method.Length; line++)
+                method[line] = "Stir " + (line + 1) + ".";
+            form.tbMethod.Text = string.Join("\r\n", method);
             string folder = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
             int printed = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").Length : 0;
             int pages = PrintPreview(true);
 
             Assert.Greater(pages, 1);
             // CUPS writes the PDF a little later; it is whole once it ends with %%EOF.
-            string pdf = "";
+            string pdf = "", file = "";
             for (int wait = 0; wait < 300 && !pdf.TrimEnd().EndsWith("%%EOF"); wait++)
             {
                 Thread.Sleep(100);
                 string[] files = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf") : new string[0];
                 Array.Sort(files, (a, b) => File.GetLastWriteTime(a).CompareTo(File.GetLastWriteTime(b)));
-                pdf = files.Length > printed ? File.ReadAllText(files[files.Length - 1]) : "";
+                file = files.Length > printed ? files[files.Length - 1] : "";
+                pdf = file != "" ? File.ReadAllText(file) : "";
             }
             Assert.AreEqual(pages, System.Text.RegularExpressions.Regex.Matches(pdf, @"/Type\s*/Page\b").Count);
+            // The printed pages hold the whole recipe: the Imperial column and every method line.
+            System.Diagnostics.Process pdftotext = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + file + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+            string printedText = pdftotext.StandardOutput.ReadToEnd();
+            pdftotext.WaitForExit();
+            StringAssert.Contains("Imperial", printedText);
+            foreach (string line in method)
+                StringAssert.Contains(line, printedText);
         }
 
         /// <summary>
