@@ -914,7 +914,13 @@ namespace WindowsFormsApplication1
         // comboBoxProcessChange causes a change in the text box to reflect the correct unit of measure of the selection
         void comboBoxValidating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            comboBoxProcessChange(sender);
+            // Only a selection not yet applied is processed, so leaving the box keeps the row's
+            // ounces and does not move the focus.
+            ComboBox cb = (ComboBox)sender;
+            if (!object.Equals(cb.Tag, cb.SelectedIndex))
+            {
+                comboBoxProcessChange(sender);
+            }
         }
         void comboBoxKeyDown(object sender, KeyEventArgs e)
         {
@@ -951,6 +957,8 @@ namespace WindowsFormsApplication1
                 ComboBox cb = (ComboBox)sender;
                 if (cb.SelectedIndex > -1)
                 {
+                    // The applied selection, which comboBoxValidating compares with.
+                    cb.Tag = cb.SelectedIndex;
                     // Get our name label reference from our combo box name
                     string strLabel = cb.Name.Replace("cb", "lbl");
                     pnlIngredients.Controls[strLabel].Text = myConversion[cb.SelectedIndex].ShortDescription;

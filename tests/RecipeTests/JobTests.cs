@@ -73,6 +73,10 @@ namespace RecipeTests
             Helpers.FillRow(form, 4, "Beef", Helpers.LbOz, "1");
             Assert.IsTrue(Row("tbAmountB4").Enabled);
             Assert.AreEqual("oz", Row("lblUnit4").Text);
+            Row("tbAmountB4").Text = "8";
+            bool refused;
+            Helpers.Validate(Row("cbUnit4"), out refused);
+            Assert.AreEqual("8", Row("tbAmountB4").Text);
 
             Helpers.Click(form, "btnDelete2");
 
