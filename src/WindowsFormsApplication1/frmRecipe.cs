@@ -1650,8 +1650,8 @@ namespace WindowsFormsApplication1
 
                 XmlReaderSettings settings = new XmlReaderSettings();
 
-                // Only IOException is caught. Whatever happens, the finally block closes the
-                // reader and shows the result page.
+                // A read error or a file that is not a recipe is shown in a message. Whatever
+                // happens, the finally block closes the reader and shows the result page.
                 XmlTextReader reader = new XmlTextReader(ofd.FileName);
                 try
                 {
@@ -1714,8 +1714,13 @@ namespace WindowsFormsApplication1
                     // Finish reading our file
                     reader.ReadEndElement();
                 }
-                catch (IOException)
+                catch (IOException readError)
                 {
+                    MessageBox.Show(readError.Message);
+                }
+                catch (XmlException notARecipe)
+                {
+                    MessageBox.Show(notARecipe.Message);
                 }
                 finally
                 {

@@ -196,16 +196,23 @@ namespace RecipeTests
         }
 
         /// <summary>
-        /// Runs act and answers the file dialog that it opens with this path.
+        /// Runs act and answers the file dialog that it opens with this path; then closes the
+        /// message box that follows, if any, and returns its text, or null.
         /// </summary>
-        public static void AnswerFile(Action act, string path)
+        public static string AnswerFile(Action act, string path)
         {
+            string message = null;
             Answer(act, delegate(Form dialogForm)
             {
                 object dialog = Field(dialogForm, "owner");
                 ((ComboBox)Field(dialog, "fileNameComboBox")).Text = path;
                 ((Button)Field(dialog, "openSaveButton")).PerformClick();
+            }, delegate(Form box)
+            {
+                message = (string)Field(box, "msgbox_text");
+                box.Close();
             });
+            return message;
         }
 
         private static IEnumerable<Form> OpenForms()

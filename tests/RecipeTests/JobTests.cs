@@ -198,7 +198,6 @@ namespace RecipeTests
 
             Helpers.AnswerFile(delegate { Helpers.ClickMenu(form, "fileToolStripMenuItem", "openToolStripMenuItem"); }, path);
 
-            File.Delete(path);
             Assert.AreEqual("8", Row("tbAmountB1").Text);
             Assert.AreEqual("4", form.tbPortions.Text);
             string text = NewRecipeText();
@@ -207,6 +206,11 @@ namespace RecipeTests
             StringAssert.Contains(" 1  Beef                            1lb  8oz         680g        1lb  8oz   \r\n", text);
             StringAssert.Contains(" 2  Salt", text);
             StringAssert.EndsWith("Roast it.", text);
+
+            // A file that ends early is reported in a message.
+            File.WriteAllText(path, "<RecipeConverter><FileFormatVersion>1</FileFormatVersion>");
+            Assert.IsNotNull(Helpers.AnswerFile(delegate { Helpers.ClickMenu(form, "fileToolStripMenuItem", "openToolStripMenuItem"); }, path));
+            File.Delete(path);
         }
 
         [Test]
