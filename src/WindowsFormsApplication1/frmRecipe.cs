@@ -659,10 +659,10 @@ namespace WindowsFormsApplication1
 
             string strList = "";
 
-            // The loop stops before IngredientCount because that row is the trailing blank entry
-            // row. Rows with no unit chosen or no amount are left out. The ounce box is parsed for
+            // The loop runs to IngredientCount, the trailing blank entry row except at the 50-row
+            // cap. Rows with no unit chosen or no amount are left out. The ounce box is parsed for
             // every included row; selecting a unit is what sets it to "0".
-            for (int intCount = 1; intCount < IngredientCount; intCount++)
+            for (int intCount = 1; intCount <= IngredientCount; intCount++)
             {
                 strName = "tbIngredient" + intCount;
                 strAmount1 = "tbAmount" + intCount;
@@ -1610,7 +1610,7 @@ namespace WindowsFormsApplication1
                     ComboBox cb;
                     // Uses the same row filter as DoList, so the trailing blank row and incomplete
                     // rows are not saved.
-                    for (int intCount = 1; intCount < IngredientCount; intCount++)
+                    for (int intCount = 1; intCount <= IngredientCount; intCount++)
                     {
                         strName = "tbIngredient" + intCount;
                         strAmount1 = "tbAmount" + intCount;
