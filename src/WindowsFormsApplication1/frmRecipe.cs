@@ -39,7 +39,7 @@ namespace WindowsFormsApplication1
         private const string strTbsp = "tbsp";
         private const string strTsp = "tsp";
         /// <summary>
-        /// Must stay in step with the column widths in DoList. The same text is repeated in
+        /// Must stay in step with the column widths in DoList. Also heads the list in
         /// btnCopy_Click and FillTextBoxIngredients.
         /// </summary>
         private const string strIngredientListHeader = " #  Ingredient                       Original      Metric         Imperial";
@@ -1134,7 +1134,7 @@ namespace WindowsFormsApplication1
                 IngredientCount++;
                 // Five tab stops are reserved per row: ingredient, unit, amount, ounces and
                 // delete.
-                int intTabIndex = 5 * (IngredientCount - 1);
+                int intTabIndex = intColumnsInTable * (IngredientCount - 1);
                 // 26 px per row plus an 8 px top margin. The panel's AutoScrollPosition.Y is added
                 // because child locations are relative to the scrolled view; for example, row 3
                 // unscrolled is at y = 60. Labels sit 3 px lower to line up with the boxes.
@@ -1566,7 +1566,7 @@ namespace WindowsFormsApplication1
             strOutput += tbRecipeName.Text + "\r\n";
             strOutput += "Portions\\Servings: " + tbNewPortions.Text + "\r\n\r\n";
             strOutput += "Ingredients\r\n";
-            strOutput += " #  Ingredient                       Original      Metric         Imperial\r\n";
+            strOutput += strIngredientListHeader + "\r\n";
             strOutput += DoList();
             if (tbMethod.Text != "")
             {
@@ -1802,7 +1802,7 @@ namespace WindowsFormsApplication1
 
             rtbNewRecipe.AppendText("Ingredients\r\n\r\n");
             rtbNewRecipe.SelectionFont = fnt10Bold;
-            rtbNewRecipe.AppendText(" #  Ingredient                       Original      Metric         Imperial\r\n");
+            rtbNewRecipe.AppendText(strIngredientListHeader + "\r\n");
             rtbNewRecipe.SelectionFont = fnt10Plain;
             rtbNewRecipe.AppendText(DoList());
             if (tbMethod.Text != "")
@@ -1863,7 +1863,7 @@ namespace WindowsFormsApplication1
                 myConversion[17].Initialise("pounds and ounces (lb & oz)", strLbOz);
                 myConversion[18].Initialise("quart, Imperial (also q, qt, or fl qt)", strQt);
                 myConversion[19].Initialise("tablespoon (also T, tbl., tbs., or tbsp.)", strTbsp);
-                myConversion[20].Initialise("teaspoon (also t or tsp.)", "tsp");
+                myConversion[20].Initialise("teaspoon (also t or tsp.)", strTsp);
                 AddLine();
                 // Both portion boxes share one validator that accepts whole numbers from 1 to 999.
                 tbPortions.Validating += new System.ComponentModel.CancelEventHandler(tbPortionsValidating);
