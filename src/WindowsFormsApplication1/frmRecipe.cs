@@ -43,13 +43,9 @@ namespace WindowsFormsApplication1
         /// btnCopy_Click and FillTextBoxIngredients.
         /// </summary>
         private const string strIngredientListHeader = " #  Ingredient                       Original      Metric         Imperial";
-        /// <summary>
-        /// Also used as the ingredient name MaxLength.
-        /// </summary>
         private const int intPanelRowSpacing = 26;
         /// <summary>
-        /// These x positions lay out one ingredient row. Two of them are reused as the amount box
-        /// size in comboBoxProcessChange.
+        /// These x positions lay out one ingredient row.
         /// </summary>
         private const int intLblIngredientNumber = 20;
         private const int intTbIngredient = 40;
@@ -970,10 +966,9 @@ namespace WindowsFormsApplication1
                     int x = int.Parse(cb.Name.Replace("cbUnit", ""));
                     if (myConversion[cb.SelectedIndex].ShortDescription == strLbOz)
                     {
-                        // Pounds-and-ounces narrows the amount box to width 40 (reusing the 40 and
-                        // 20 constants), ending at x 480. The "lb" label at 485 and the ounce box
-                        // at 500 then show beside it.
-                        pnlIngredients.Controls["tbAmount" + x].Size = new Size(intTbIngredient, intLblIngredientNumber);
+                        // Pounds-and-ounces narrows the amount box to width 40, ending at x 480.
+                        // The "lb" label at 485 and the ounce box at 500 then show beside it.
+                        pnlIngredients.Controls["tbAmount" + x].Size = new Size(40, 20);
                         pnlIngredients.Controls["tbAmountB" + x].Enabled = true;
                         // The ounce box is always set to "0" so DoList and GetMetric can parse it
                         // for any unit.
@@ -984,7 +979,7 @@ namespace WindowsFormsApplication1
                     {
                         // Width 80 runs from x 440 to 520, across the "lb" label and ounce box
                         // positions used by pounds-and-ounces.
-                        pnlIngredients.Controls["tbAmount" + x].Size = new Size(80, intLblIngredientNumber);
+                        pnlIngredients.Controls["tbAmount" + x].Size = new Size(80, 20);
                         pnlIngredients.Controls["tbAmountB" + x].Enabled = false; // disable it
                         pnlIngredients.Controls["tbAmountB" + x].Text = "0"; // make sure it's zero
                     }
@@ -1151,9 +1146,9 @@ namespace WindowsFormsApplication1
                 tbIngredient.Location = new System.Drawing.Point(intTbIngredient, 0 + y);
                 tbIngredient.Size = new System.Drawing.Size(160, 20);
                 tbIngredient.Enabled = true;
-                // MaxLength reuses the value 26, which equals the name column width in DoList, so
-                // a name never pushes the other columns right.
-                tbIngredient.MaxLength = intPanelRowSpacing;
+                // MaxLength 26 equals the name column width in DoList, so a name never pushes the
+                // other columns right.
+                tbIngredient.MaxLength = 26;
                 tbIngredient.Text = "New Ingredient";
                 tbIngredient.TabIndex = intTabIndex;
                 tbIngredient.Enter +=
