@@ -647,7 +647,6 @@ namespace WindowsFormsApplication1
             string strName;
             string strAmount1;
             string strAmount2;
-            string strUnit = "";
             ComboBox cb;
             // Scale factor is new portions divided by original portions. For example, 10 to 20
             // gives 2.0, so 250 g prints as 500 g, and 20 to 5 gives 0.25.
@@ -666,18 +665,18 @@ namespace WindowsFormsApplication1
                 cb = (ComboBox)pnlIngredients.Controls["cbUnit" + intCount];
                 if (cb.SelectedIndex != -1 && pnlIngredients.Controls[strAmount1].Text != "")
                 {
-                    string strName2 = pnlIngredients.Controls[strName].Text;
-                    double A1 = double.Parse(pnlIngredients.Controls[strAmount1].Text) * dblMyConversion;
-                    double A2 = double.Parse(pnlIngredients.Controls[strAmount2].Text) * dblMyConversion;
-                    string strUnit1 = GetOriginal(A1, A2, cb.SelectedIndex);
-                    string strUnit2 = GetMetric(A1, A2, cb.SelectedIndex);
-                    string strUnit3 = GetImperial(A1, A2, cb.SelectedIndex);
+                    string strIngredient = pnlIngredients.Controls[strName].Text;
+                    double dblAmount = double.Parse(pnlIngredients.Controls[strAmount1].Text) * dblMyConversion;
+                    double dblAmountB = double.Parse(pnlIngredients.Controls[strAmount2].Text) * dblMyConversion;
+                    string strOriginal = GetOriginal(dblAmount, dblAmountB, cb.SelectedIndex);
+                    string strMetric = GetMetric(dblAmount, dblAmountB, cb.SelectedIndex);
+                    string strImperial = GetImperial(dblAmount, dblAmountB, cb.SelectedIndex);
                     // The column widths (2, 26, 16, 12, 15) line up with strIngredientListHeader.
                     // The layout depends on the monospaced Courier New fonts.
-                    strList += string.Format("{0,2}  {1,-26} ", intCount, strName2);
-                    strList += string.Format("{0,16} ", strUnit1);
-                    strList += string.Format("{0,12} ", strUnit2);
-                    strList += string.Format("{0,15}\r\n", strUnit3);
+                    strList += string.Format("{0,2}  {1,-26} ", intCount, strIngredient);
+                    strList += string.Format("{0,16} ", strOriginal);
+                    strList += string.Format("{0,12} ", strMetric);
+                    strList += string.Format("{0,15}\r\n", strImperial);
                 }
             }
             return strList;
@@ -922,7 +921,6 @@ namespace WindowsFormsApplication1
         {
             if (e.KeyCode == Keys.Return)
             {
-                ComboBox cb = (ComboBox)sender;
                 blnChangeAllowed = true;
                 comboBoxProcessChange(sender);
             }
@@ -1642,9 +1640,6 @@ namespace WindowsFormsApplication1
             // FileName stays empty when the dialog is cancelled.
             if (ofd.FileName != "")
             {
-
-                XmlReaderSettings settings = new XmlReaderSettings();
-
                 // A read error or a file that is not a recipe is shown in a message. Whatever
                 // happens, the finally block closes the reader and shows the result page.
                 XmlTextReader reader = new XmlTextReader(ofd.FileName);
@@ -1660,7 +1655,7 @@ namespace WindowsFormsApplication1
                     reader.ReadStartElement("RecipeConverter");
                     // This element must be present in this position for the reads that follow to
                     // line up.
-                    string strFileFormatVersion = reader.ReadElementString("FileFormatVersion");
+                    reader.ReadElementString("FileFormatVersion");
                     tbRecipeName.Text = reader.ReadElementString("RecipeName");
                     tbPortions.Text = reader.ReadElementString("Portions");
                     tbNewPortions.Text = reader.ReadElementString("NewPortions");
@@ -1733,16 +1728,16 @@ namespace WindowsFormsApplication1
         /// </summary>
         private int getIndex(string shortDescription)
         {
-            int intReturnsNegative1IfNotFound = -1;
+            int intIndex = -1;
             for (int i = 0; i < myConversion.Length; i++)
             {
                 if (myConversion[i].ShortDescription == shortDescription)
                 {
-                    intReturnsNegative1IfNotFound = i;
+                    intIndex = i;
                 }
             }
 
-            return intReturnsNegative1IfNotFound;
+            return intIndex;
         }
         private void ShowIngredientsPage()
         {
