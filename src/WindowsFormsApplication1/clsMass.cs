@@ -74,7 +74,7 @@ namespace WindowsFormsApplication1
             // oz.
             int iPoundsInOunces = Convert.ToInt32(dblMass / dblGramsPerOunce);
             // Integer division truncates, so 35 ounces gives 2 pounds.
-            int iPounds = Convert.ToInt32(iPoundsInOunces / 16);
+            int iPounds = iPoundsInOunces / 16;
             double dblOunces;
             string strPounds;
             string strOunces;
@@ -125,7 +125,6 @@ namespace WindowsFormsApplication1
                 // to 16 and is shown as "1lb" with no ounces.
                 if (iPoundsInOunces == 0)
                 {
-                    iPoundsInOunces = Convert.ToInt32(iPoundsInOunces);
                     strPoundsAndOunces = strPounds + string.Format("{0,-5}", "lb");
                 }
                 else

@@ -690,27 +690,27 @@ namespace WindowsFormsApplication1
             switch (myConversion[ConversionIndex].ShortDescription)
             {
                 case strCM:
-                    return (formatNumber((Amount)) + string.Format("{0,-5}", strCM));
+                    return (formatNumber(Amount) + string.Format("{0,-5}", strCM));
                 case strCup:
-                    return (formatNumber((Amount)) + string.Format("{0,-5}", strCup));
+                    return (formatNumber(Amount) + string.Format("{0,-5}", strCup));
                 case strDl:
-                    return (formatNumber((Amount)) + string.Format("{0,-5}", strDl));
+                    return (formatNumber(Amount) + string.Format("{0,-5}", strDl));
                 case strOff:
-                    return (formatNumber((Amount)) + string.Format("{0,-5}", strOff));
+                    return (formatNumber(Amount) + string.Format("{0,-5}", strOff));
                 case strFlOz:
-                    return (formatNumber((Amount)) + string.Format("{0,-5}", strFlOz));
+                    return (formatNumber(Amount) + string.Format("{0,-5}", strFlOz));
                 case strGram:
-                    return (formatNumber((Amount)) + string.Format("{0,-5}", strGram));
+                    return (formatNumber(Amount) + string.Format("{0,-5}", strGram));
                 case strGal:
-                    return (formatNumber((Amount)) + string.Format("{0,-5}", strGal));
+                    return (formatNumber(Amount) + string.Format("{0,-5}", strGal));
                 case strGill:
-                    return (formatNumber((Amount)) + string.Format("{0,-5}", strGill));
+                    return (formatNumber(Amount) + string.Format("{0,-5}", strGill));
                 case strIn:
-                    return (formatNumber((Amount)) + string.Format("{0,-5}", strIn));
+                    return (formatNumber(Amount) + string.Format("{0,-5}", strIn));
                 case strKg:
-                    return (formatNumber((Amount)) + string.Format("{0,-5}", strKg));
+                    return (formatNumber(Amount) + string.Format("{0,-5}", strKg));
                 case strLitre:
-                    return (formatNumber((Amount)) + string.Format("{0,-5}", strLitre));
+                    return (formatNumber(Amount) + string.Format("{0,-5}", strLitre));
                 case strMg:
                     return (formatNumber(Amount) + string.Format("{0,-5}", strMg));
                 case strMl:
@@ -1363,7 +1363,7 @@ namespace WindowsFormsApplication1
             {
                 // The servings line appears only on the first page, so later pages start their
                 // text higher.
-                y = y + (int)(fnt10Plain.Height * 2);
+                y = y + fnt10Plain.Height * 2;
                 g.DrawString("Portions\\Servings: " + tbNewPortions.Text, fnt10Plain, Brushes.Black, x, y);
             }
             // Footer
@@ -1376,7 +1376,7 @@ namespace WindowsFormsApplication1
             int intLinesFilled = 0;
             bool blnIngredientDrawn = false;
 
-            y = y + (int)(fnt10Plain.Height * 2);
+            y = y + fnt10Plain.Height * 2;
 
             if (this.strIngredientListToPrint.Length > 0)
             {
@@ -1390,11 +1390,11 @@ namespace WindowsFormsApplication1
                     strTitle = "Ingredients (Continued)";
                 }
                 g.DrawString(strTitle, fnt10BoldUnderlined, Brushes.Black, x, y);
-                y = y + (int)(fnt10Plain.Height * 2);
+                y = y + fnt10Plain.Height * 2;
                 g.DrawString(strIngredientListHeader, fnt10Bold, Brushes.Black, x, y);
-                y = y + Convert.ToInt32(fnt10Plain.Height);
+                y = y + fnt10Plain.Height;
 
-                Size sz = new Size(intScaleWidth, iLimit - y - (int)fnt10Plain.Height);
+                Size sz = new Size(intScaleWidth, iLimit - y - fnt10Plain.Height);
                 RectangleF rectF1 = new RectangleF(x, y, sz.Width, sz.Height);
 
                 // MeasureString reports how many characters fit in the box above the footer. Only
@@ -1414,16 +1414,12 @@ namespace WindowsFormsApplication1
             {
                 if (blnIngredientDrawn)
                 {
-                    y = y + Convert.ToInt32(fnt10Plain.Height * (intLinesFilled + 2));
+                    y = y + fnt10Plain.Height * (intLinesFilled + 2);
                     g.DrawString("Method", fnt10BoldUnderlined, Brushes.Black, x, y);
                     y = y + Convert.ToInt32(fnt10Plain.Height * 1.5);
 
-                    Size sz = new Size(intScaleWidth, iLimit - y - (int)fnt10Plain.Height);
+                    Size sz = new Size(intScaleWidth, iLimit - y - fnt10Plain.Height);
                     RectangleF rectF1 = new RectangleF(x, y, sz.Width, sz.Height);
-
-                    Rectangle recMethod = new Rectangle(x, y, sz.Width, sz.Height);
-                    sz = new Size(intScaleWidth, iLimit - y - (int)fnt10Plain.Height);
-                    rectF1 = new RectangleF(x, y, sz.Width, sz.Height);
                     g.MeasureString(strMethodToPrint, fnt10Plain, sz, StringFormat.GenericTypographic, out intCharactersFitted, out intLinesFilled);
                     g.DrawString(this.strMethodToPrint.Substring(0, intCharactersFitted), fnt10Plain, Brushes.Black, rectF1, StringFormat.GenericTypographic);
                 }
@@ -1433,7 +1429,7 @@ namespace WindowsFormsApplication1
                     g.DrawString("Method (Continued)", fnt10BoldUnderlined, Brushes.Black, 100, y);
                     y = y + Convert.ToInt32(fnt10Plain.Height * 1.5);
 
-                    Size sz = new Size(intScaleWidth, iLimit - y - (int)fnt10Plain.Height);
+                    Size sz = new Size(intScaleWidth, iLimit - y - fnt10Plain.Height);
                     RectangleF rectF1 = new RectangleF(x, y, sz.Width, sz.Height);
                     g.MeasureString(strMethodToPrint, fnt10Plain, sz, StringFormat.GenericTypographic, out intCharactersFitted, out intLinesFilled);
                     g.DrawString(this.strMethodToPrint.Substring(0, intCharactersFitted), fnt10Plain, Brushes.Black, rectF1, StringFormat.GenericTypographic);
