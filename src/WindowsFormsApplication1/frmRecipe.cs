@@ -650,7 +650,7 @@ namespace WindowsFormsApplication1
             ComboBox cb;
             // Scale factor is new portions divided by original portions. For example, 10 to 20
             // gives 2.0, so 250 g prints as 500 g, and 20 to 5 gives 0.25.
-            double dblMyConversion = double.Parse(tbNewPortions.Text) / double.Parse(tbPortions.Text);
+            double dblScaleFactor = double.Parse(tbNewPortions.Text) / double.Parse(tbPortions.Text);
 
             string strList = "";
 
@@ -666,8 +666,8 @@ namespace WindowsFormsApplication1
                 if (cb.SelectedIndex != -1 && pnlIngredients.Controls[strAmount1].Text != "")
                 {
                     string strIngredient = pnlIngredients.Controls[strName].Text;
-                    double dblAmount = double.Parse(pnlIngredients.Controls[strAmount1].Text) * dblMyConversion;
-                    double dblAmountB = double.Parse(pnlIngredients.Controls[strAmount2].Text) * dblMyConversion;
+                    double dblAmount = double.Parse(pnlIngredients.Controls[strAmount1].Text) * dblScaleFactor;
+                    double dblAmountB = double.Parse(pnlIngredients.Controls[strAmount2].Text) * dblScaleFactor;
                     string strOriginal = GetOriginal(dblAmount, dblAmountB, cb.SelectedIndex);
                     string strMetric = GetMetric(dblAmount, dblAmountB, cb.SelectedIndex);
                     string strImperial = GetImperial(dblAmount, dblAmountB, cb.SelectedIndex);
